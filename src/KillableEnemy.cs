@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+
+[Serializable]
+public class KillableEnemy : MonoBehaviour
+{
+	[Serializable]
+	internal sealed class KillableEnemyGenerator : GenericGenerator<WaitForSeconds>
+	{
+		[Serializable]
+		internal sealed class KillableEnemyEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		{
+			internal Collider TriggerCollider;
+
+			internal KillableEnemy Owner;
+
+			public KillableEnemyEnumerator(Collider info, KillableEnemy self_) {
+				this.TriggerCollider = info;
+				this.Owner = self_;
+			}
+		}
+
+		internal Collider TriggerCollider;
+
+		internal KillableEnemy Owner;
+
+		public KillableEnemyGenerator(Collider info, KillableEnemy self_) {
+			this.TriggerCollider = info;
+			this.Owner = self_;
+		}
+
+		public override IEnumerator<WaitForSeconds> GetEnumerator() {
+			return new KillableEnemyEnumerator(TriggerCollider, Owner);
+		}
+	}
+
+	public AudioClip KillSound;
+
+	public GameObject EnemyDestroy;
+
+	public GameObject EnemyRenderer;
+
+	public GameObject EnemyDestroied;
+
+	public GameObject EnemyDamage;
+
+	public GameObject Explosion;
+
+	public KillableEnemy() {
+	}
+
+	/// <summary>
+	/// Unity runs an OnTriggerEnter that returns IEnumerator as a coroutine. Each entry builds a
+	/// fresh generator holding the collider and this component.
+	/// </summary>
+	public virtual IEnumerator OnTriggerEnter(Collider info) {
+		return new KillableEnemyGenerator(info, this).GetEnumerator();
+	}
+}
