@@ -21,6 +21,27 @@ public class KillableEnemy : MonoBehaviour
 				this.TriggerCollider = info;
 				this.Owner = self_;
 			}
+
+			// State 0: entered, 1: waited, 2: done.
+			public override bool MoveNext() {
+				switch (_state) {
+				case 0:
+					if (TriggerCollider.tag != "Player") {
+						break;
+					}
+					AudioSource.PlayClipAtPoint(Owner.KillSound, Owner.transform.position);
+					Owner.EnemyDamage.SetActive(false);
+					Owner.EnemyRenderer.SetActive(false);
+					Owner.EnemyDestroied.SetActive(true);
+					Owner.Explosion.SetActive(true);
+					return Yield(1, new WaitForSeconds(2f));
+				case 1:
+					UnityEngine.Object.Destroy(Owner.EnemyDestroy);
+					break;
+				}
+				_state = 2;
+				return false;
+			}
 		}
 
 		internal Collider TriggerCollider;

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ScoreSystem : MonoBehaviour
+{
+	[NonSerialized]
+	public static int myScore;
+}

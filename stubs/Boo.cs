@@ -1,0 +1,44 @@
+// Stand-in for the Boo and UnityScript runtimes: what the scripts use.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Boo.Lang
+{
+	public abstract class GenericGenerator<T>
+	{
+		public abstract IEnumerator<T> GetEnumerator();
+	}
+
+	// A state machine: MoveNext resumes at _state, and Yield sets the next state and value.
+	public abstract class GenericGeneratorEnumerator<T> : IEnumerator<T>
+	{
+		protected int _state;
+
+		public T Current { get; private set; }
+
+		object IEnumerator.Current => Current;
+
+		public abstract bool MoveNext();
+
+		public void Reset() => throw new NotSupportedException();
+
+		public void Dispose() { }
+
+		protected bool Yield(int state, T value) {
+			_state = state;
+			Current = value;
+			return true;
+		}
+	}
+}
+
+namespace Boo.Lang.Runtime
+{
+	public static class RuntimeServices
+	{
+		public static string op_Addition(string lhs, string rhs) => lhs + rhs;
+	}
+}
+
+namespace UnityScript.Lang { }
