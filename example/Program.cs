@@ -42,13 +42,14 @@ public static class Program
 		time += Time.deltaTime;
 		Send(started.Add, "Start");
 		Send(s => s.gameObject == touched?.gameObject, contact, with);
-		Send(s => true, "Update");
+		Send(s => s.enabled, "Update");
 		foreach (var due in coroutines.FindAll(c => time >= c.resumeAt)) {
 			coroutines.Remove(due);
 			Resume(due.routine);
 		}
 		Send(s => true, "OnGUI");
 		scripts.RemoveAll(s => s.gameObject.destroyed);
+		Input.keysDown.Clear();
 	}
 
 	// Objects with their scripts' fields set as the editor would.

@@ -21,6 +21,7 @@ public class PlayDeathAnim : MonoBehaviour
 		if (PlayAnim) {
 			base.gameObject.animation.Stop();
 			base.gameObject.animation.CrossFade("Death");
+			base.enabled = false;
 		}
 	}
 }

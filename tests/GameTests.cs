@@ -64,7 +64,6 @@ public class GameTests
 		Input.mousePosition = new Vector3(255f + 360f, 255f - 120f, 0f);
 		Input.keysHeld.Add(KeyCode.W);
 		cam.Update();
-		// 30 degrees down, then turned to +x.
 		Assert.Equal("(30, 90, 0)", cam.transform.eulerAngles.ToString());
 		Assert.Equal("(86.6, -50, 0)", cam.transform.position.ToString());
 		Input.keysHeld.Add(KeyCode.Space);
@@ -122,16 +121,17 @@ public class GameTests
 		PlayDeathAnim.PlayAnim = true;
 		dying.Update();
 		Assert.Equal("Death", dying.gameObject.animation.playing);
+		Assert.False(dying.enabled);
 	}
 
 	[Fact]
 	public void KeysTakeCostsOnlyWhenScoreCoversThem() {
 		Input.keysDown.AddRange(new[] { KeyCode.Alpha1, KeyCode.Alpha2 });
 		ScoreSystem.myScore = 70;
-		Attach<ScoreRegulator>().Start();
+		Attach<ScoreRegulator>().Update();
 		Assert.Equal(0, ScoreSystem.myScore);
 		ScoreSystem.myScore = 19;
-		Attach<ScoreRegulator>().Start();
+		Attach<ScoreRegulator>().Update();
 		Assert.Equal(19, ScoreSystem.myScore);
 	}
 }
