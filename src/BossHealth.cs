@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class BossHealth : MonoBehaviour
@@ -21,24 +19,21 @@ public class BossHealth : MonoBehaviour
 	public virtual void Start()
 	{
 		Health = 480;
-		return;
 	}
 
 	public virtual void Update()
 	{
 		Died();
-		return;
 	}
 
 	public virtual void OnGUI()
 	{
-		BossHealthGUI.text = RuntimeServices.op_Addition("BOSS HEALTH:", Health.ToString());
-		return;
+		BossHealthGUI.text = "BOSS HEALTH:" + Health;
 	}
 
 	public virtual void Died()
 	{
-		if (!(Health >= 1))
+		if (Health < 1)
 		{
 			Health -= 120;
 			// Destroy takes effect at frame end, so the steps below still run, and only once.
@@ -48,12 +43,10 @@ public class BossHealth : MonoBehaviour
 			Barriere.SetActive(false);
 			BossHealthGUI.enabled = false;
 		}
-		return;
 	}
 
 	public virtual void Main()
 	{
-		return;
 	}
 
 	public BossHealth()

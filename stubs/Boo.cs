@@ -1,4 +1,4 @@
-// Stand-in for the Boo and UnityScript runtimes: what the scripts use.
+// Stand-in for the Boo runtime: what the scripts use.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,13 +32,3 @@ namespace Boo.Lang
 		}
 	}
 }
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string lhs, string rhs) => lhs + rhs;
-	}
-}
-
-namespace UnityScript.Lang { }
