@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 [Serializable]
 public class FlyCamera : MonoBehaviour
@@ -38,7 +37,6 @@ public class FlyCamera : MonoBehaviour
 	}
 
 	public virtual void Update() {
-		FlyCamera flyCamera = this;
 		// lastMouse holds last frame's mouse position here, then the delta, then the new angles.
 		// Its starting value of 255 per axis makes the first frame turn by the cursor's offset
 		// from that point.
@@ -49,8 +47,7 @@ public class FlyCamera : MonoBehaviour
 		lastMouse = new Vector3(transform.eulerAngles.x + lastMouse.x, transform.eulerAngles.y + lastMouse.y, 0f);
 		transform.eulerAngles = lastMouse;
 		lastMouse = Input.mousePosition;
-		float num = 0;
-		Vector3 vector = flyCamera.GetBaseInput();
+		Vector3 vector = GetBaseInput();
 		if (Input.GetKey(KeyCode.LeftShift)) {
 			totalRun += Time.deltaTime;
 			// The boost grows the longer Shift is held. With totalRun near 3 and shiftAdd 250,
@@ -68,11 +65,10 @@ public class FlyCamera : MonoBehaviour
 		vector *= Time.deltaTime;
 		// While Space is held, height is restored after the move, so motion stays level.
 		if (Input.GetKey(KeyCode.Space)) {
-			num = transform.position.y;
+			float height = transform.position.y;
 			transform.Translate(vector);
-			float z = num;
 			Vector3 position = transform.position;
-			position.y = z;
+			position.y = height;
 			transform.position = position;
 		}
 		else {
@@ -84,19 +80,19 @@ public class FlyCamera : MonoBehaviour
 	/// Opposite keys cancel. Diagonals are not normalized, so their length is √2.
 	/// </summary>
 	private Vector3 GetBaseInput() {
-		Vector3 zero = Vector3.zero;
+		Vector3 direction = Vector3.zero;
 		if (Input.GetKey(KeyCode.W)) {
-			zero += new Vector3(0f, 0f, 1f);
+			direction += new Vector3(0f, 0f, 1f);
 		}
 		if (Input.GetKey(KeyCode.S)) {
-			zero += new Vector3(0f, 0f, -1f);
+			direction += new Vector3(0f, 0f, -1f);
 		}
 		if (Input.GetKey(KeyCode.A)) {
-			zero += new Vector3(-1f, 0f, 0f);
+			direction += new Vector3(-1f, 0f, 0f);
 		}
 		if (Input.GetKey(KeyCode.D)) {
-			zero += new Vector3(1f, 0f, 0f);
+			direction += new Vector3(1f, 0f, 0f);
 		}
-		return zero;
+		return direction;
 	}
 }
