@@ -17,9 +17,9 @@ public class KillableEnemy : MonoBehaviour
 
 			internal KillableEnemy Owner;
 
-			public KillableEnemyEnumerator(Collider info, KillableEnemy self_) {
+			public KillableEnemyEnumerator(Collider info, KillableEnemy owner) {
 				this.TriggerCollider = info;
-				this.Owner = self_;
+				this.Owner = owner;
 			}
 
 			// State 0: entered, 1: waited, 2: done.
@@ -48,9 +48,9 @@ public class KillableEnemy : MonoBehaviour
 
 		internal KillableEnemy Owner;
 
-		public KillableEnemyGenerator(Collider info, KillableEnemy self_) {
+		public KillableEnemyGenerator(Collider info, KillableEnemy owner) {
 			this.TriggerCollider = info;
-			this.Owner = self_;
+			this.Owner = owner;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator() {
