@@ -20,9 +20,9 @@ public class OpenPrisonDoor : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider info) {
 		if (info.tag == "Player") {
 			// Each Player entry repeats all of this and replays both clips.
-			base.renderer.material.mainTexture = OpenDoor;
-			AudioSource.PlayClipAtPoint(OpenSound, base.transform.position);
-			AudioSource.PlayClipAtPoint(Esulto, base.transform.position);
+			renderer.material.mainTexture = OpenDoor;
+			AudioSource.PlayClipAtPoint(OpenSound, transform.position);
+			AudioSource.PlayClipAtPoint(Esulto, transform.position);
 			// Deactivating the cell and barrier also disables their colliders, opening the way.
 			Cella.SetActive(false);
 			Barriera.SetActive(false);

@@ -16,7 +16,7 @@ public class PalleDestroy : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision collision) {
 		// Any other tag leaves the projectile alive after the collision.
 		if (collision.gameObject.tag == "Robotboss" || collision.gameObject.tag == "Metal" || collision.gameObject.tag == "Dirt") {
-			UnityEngine.Object.Destroy(base.gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

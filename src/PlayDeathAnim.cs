@@ -19,9 +19,9 @@ public class PlayDeathAnim : MonoBehaviour
 
 	public virtual void Update() {
 		if (PlayAnim) {
-			base.gameObject.animation.Stop();
-			base.gameObject.animation.CrossFade("Death");
-			base.enabled = false;
+			gameObject.animation.Stop();
+			gameObject.animation.CrossFade("Death");
+			enabled = false;
 		}
 	}
 }
